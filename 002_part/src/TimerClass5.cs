@@ -146,7 +146,7 @@ void OnGUI(){
 			// The timer is pinned at 1 so the time-out branch below cannot also open while the win
 			// screen is showing.
 			myTimer = 1f;
-			PlayerPrefs.SetInt (" Level3Completed",1);
+			PlayerPrefs.SetInt ("Level3Completed",1);
 			MissionComplete_bool = true;
 			
 			cam.SetActive(true);

@@ -51,8 +51,8 @@ public class TimerClass9 : MonoBehaviour
 	void Update ()
 	 {
 
-		// Reaching 30 kills sets next after two seconds; Invoke is queued again every frame while
-		// the count stays at 30.
+		// Reaching 30 kills sets nex, which opens the win screen, after two seconds; Invoke is
+		// queued again every frame while the count stays at 30.
 		if(enemyLength == 30)
 		{
 			Invoke("lateaye",2f);
@@ -189,7 +189,7 @@ void timestart()
 			}
 		void lateaye()
 		{
-			next = true;
+			nex = true;
 			}
 		void Load()
 		{

@@ -74,7 +74,8 @@ public class TimerClass2 : MonoBehaviour {
 	void Update () 
 	{
 		// Every frame with enemyLength at 3 queues another lateaye call two seconds out, so
-		// several can be pending; each only sets next, so repeats are harmless.
+		// several can be pending; once the objective screen is up they leave next unset, or the
+		// win screen's Next button would take the taps on Play, which lies in the same place.
 		if (enemyLength == 3)
 				{
 
@@ -218,7 +219,7 @@ public class TimerClass2 : MonoBehaviour {
 	{
 
 		
-		next = true;
+		next = !level_second;
 		
 		}
 

@@ -13,7 +13,9 @@ public class fadescript : MonoBehaviour {
 	
 	void OnGUI ()
 	{
-		// At fadeSpeed 0.1 the fade takes ten seconds; Clamp01 keeps alpha within 0 to 1.
+		// OnGUI runs for every GUI event of a frame; stepping on the repaint alone, once a frame,
+		// makes the fade take ten seconds at fadeSpeed 0.1. Clamp01 keeps alpha within 0 to 1.
+		if (Event.current.type == EventType.Repaint)
 		alpha += fadeDir * fadeSpeed * Time.deltaTime;	
 		alpha = Mathf.Clamp01(alpha);
 		

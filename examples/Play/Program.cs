@@ -157,12 +157,13 @@ public static class Program
 		Engine.Prefs.ToDictionary(pair => pair.Key, pair => Convert.ToString(pair.Value, CultureInfo.InvariantCulture));
 
 	/// <summary>
-	/// Prints the level and time, what the last repaint drew, the objects, the log lines since the
-	/// last print (a line repeated in a row once, with its count) and the changed PlayerPrefs.
+	/// Prints the level, the time and the sound volume, what the last repaint drew, the objects,
+	/// the log lines since the last print (a line repeated in a row once, with its count) and the
+	/// changed PlayerPrefs.
 	/// </summary>
 	static void Show()
 	{
-		Console.WriteLine(FormattableString.Invariant($"== scene {Application.loadedLevel}, {Time.time:0.00} s"));
+		Console.WriteLine(FormattableString.Invariant($"== scene {Application.loadedLevel}, {Time.time:0.00} s, volume {AudioListener.volume}"));
 		Console.WriteLine("drawn:");
 		foreach (Drawn drawn in Engine.Drawn)
 		{

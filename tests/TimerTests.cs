@@ -154,14 +154,15 @@ public class TimerTests : Game
 	}
 
 	[Fact]
-	public void TimerClass9OpensItsWinScreenTwoSecondsAfterTheThirtiethKill()
+	public void TimerClass9WinsAtThirtyKillsAndItsObjectiveScreenPlaysTheNextLevel()
 	{
 		Play("8=TimerClass9");
 		Assert.True(ShowsLabel("01:39:"));
 		Win("TimerClass9", 30);
 		Assert.Equal(1, PlayerPrefs.GetInt("Level10Completed"));
 		Tap("11");
-		Assert.True(Shows("objective_level2"));
+		Assert.True(Shows("objective_level2") && !Shows("missioncomplete"));
+		LoadsAfterTwoSeconds("1", 9, null, 0);
 	}
 
 	[Theory]

@@ -52,7 +52,8 @@ public class TimerClass9 : MonoBehaviour
 	 {
 
 		// Reaching 30 kills sets nex, which opens the win screen, after two seconds; Invoke is
-		// queued again every frame while the count stays at 30.
+		// queued again every frame while the count stays at 30, and once the objective screen is up
+		// the repeats leave nex unset, or the win screen's Next would take the taps on Play.
 		if(enemyLength == 30)
 		{
 			Invoke("lateaye",2f);
@@ -189,7 +190,7 @@ void timestart()
 			}
 		void lateaye()
 		{
-			nex = true;
+			nex = !level_second;
 			}
 		void Load()
 		{

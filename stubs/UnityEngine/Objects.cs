@@ -167,7 +167,6 @@ namespace UnityEngine
 
     public enum PlayMode
     {
-        StopSameLayer = 0,
         StopAll = 4
     }
 

@@ -111,6 +111,7 @@ public class MenuTests : Game
 		Engine.UsePrefsFile(file);
 		Play("0=Menucomplete");
 		Assert.True(Shows("7") && !Shows("6"));
+		Assert.Equal(0, AudioListener.volume);
 	}
 
 	[Fact]

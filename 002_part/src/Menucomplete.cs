@@ -56,10 +56,12 @@ public class Menucomplete : MonoBehaviour {
         first = true;
         // Normalizes the stored flag to exactly "True" or "False". Any value other than "False",
         // including an absent key, becomes "True", so music starts enabled on a first run. The
-        // string comparisons in OnGUI rely on this.
+        // string comparisons in OnGUI rely on this. A stored "False" mutes the listener again, as
+        // the music button does, since its volume is back at 1 on each launch.
         if (PlayerPrefs.GetString("MusicOn") == "False")
         {
             PlayerPrefs.SetString("MusicOn", "False");
+            AudioListener.volume = 0;
             PlayerPrefs.Save();
         }
         else

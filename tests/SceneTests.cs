@@ -70,7 +70,7 @@ public class SceneTests : Game
 	}
 
 	[Fact]
-	public void AnimationScriptFliesToItsTargetsThenPlaysDeathAnimOnceASecond()
+	public void AnimationScriptFliesToItsTargetsThenIdlesAndPlaysDeathAnimASecondLater()
 	{
 		GameObject bird = SceneBuilder.Build(new[] { "animationScript" });
 		var script = bird.GetComponent<animationScript>();
@@ -92,9 +92,9 @@ public class SceneTests : Game
 		Assert.All(clips.Skip(10).Take(7), clip => Assert.Equal("fly", clip));
 		Assert.Equal("idle", clips[25]);
 		Assert.True(bird.transform.position == script.target2.position);
-		var deaths = Enumerable.Range(20, 180).Where(frame => clips[frame] == "deathAnim").ToList();
-		Assert.Equal(3, deaths.Count);
-		Assert.All(deaths.Zip(deaths.Skip(1), (a, b) => b - a), gap => Assert.InRange(gap, 50, 52));
+		int death = Enumerable.Range(20, 180).First(frame => clips[frame] == "deathAnim");
+		Assert.InRange(death, 68, 72);
+		Assert.All(clips.Skip(death), clip => Assert.Equal("deathAnim", clip));
 	}
 
 	[Fact]

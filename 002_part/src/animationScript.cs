@@ -44,9 +44,9 @@ public class animationScript : MonoBehaviour {
 			
 			transform.position = Vector3.MoveTowards(transform.position, target2.position, step);
 		}
-		// While sitting on target2 this runs every frame, so Invoke is queued again each frame
-		// until delay cancels the pending calls.
-		if (transform.position == target2.transform.position)
+		// While sitting on target2 this runs every frame until delay sets counter to 4, so Invoke
+		// is queued again each frame until delay cancels the pending calls.
+		if (counter != 4 && transform.position == target2.transform.position)
 		{
 			animation.Stop(fly.name);
 			counter = 3;

@@ -270,8 +270,8 @@ public class TimerTests : Game
 	public void TheBonusMessageShowsWhileMinIsSetAndZSavesNumberedScreenshots(string timer, string message)
 	{
 		Play("2=" + timer);
-		// The banner's own pending calls to abc, which also clears min, end after six seconds.
-		Engine.Wait(6.5);
+		// The banner's first call to abc, which also clears min, drops its other pending calls.
+		Engine.Wait(3.5);
 		Set(timer + ".min", true);
 		Engine.Frame();
 		Assert.True(Shows(message));

@@ -375,6 +375,7 @@ if (GUI.Button (new Rect(Screen.width*0.4f,Screen.height*0.67f,Screen.width*0.3f
 	{
 		min=false;
 		show=false;
+		CancelInvoke("abc");
 	}
 
 	void load()

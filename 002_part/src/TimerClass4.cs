@@ -243,6 +243,7 @@ public class TimerClass4 : MonoBehaviour {
 	{
 		min=false;
 		show=false;
+		CancelInvoke("abc");
 	}
 
 	void load()

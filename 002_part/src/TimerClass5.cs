@@ -233,6 +233,7 @@ void OnGUI(){
 		
 		min=false;
 		show=false;
+		CancelInvoke("abc");
 	}
 	
 /// <summary>

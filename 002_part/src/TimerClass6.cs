@@ -224,6 +224,7 @@ public class TimerClass6 : MonoBehaviour {
 		
 		min=false;
 		show=false;
+		CancelInvoke("abc");
 	}
 	
 	/// <summary>

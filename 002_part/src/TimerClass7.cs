@@ -225,6 +225,7 @@ public class TimerClass7 : MonoBehaviour {
 		
 		min=false;
 		show=false;
+		CancelInvoke("abc");
 	}
 	
 	/// <summary>

@@ -200,6 +200,7 @@ void timestart()
 		{
 			min = false;
 			show = false;
+			CancelInvoke("abc");
 			}
 		/// <summary>
 		/// Marks a level-select flag and then loads the next scene by build index.

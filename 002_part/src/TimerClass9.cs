@@ -182,6 +182,7 @@ void timestart()
 	void abc()
 		{
 			min = false;
+			CancelInvoke("abc");
 			}
 		void load()
 		{

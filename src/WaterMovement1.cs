@@ -10,19 +10,15 @@ public class WaterMovement1 : MonoBehaviour
 	
 	public void Update()
 	{
-		float num = Time.time * this.speed;
 		// Offset sweeps 0 to 15 and back; at speed 0.7 each sweep takes about 143 seconds.
-		float num2 = Mathf.PingPong(num, 100f) * 0.15f;
-		base.gameObject.renderer.material.mainTextureOffset = new Vector2(num2, num2);
+		float offset = Mathf.PingPong(Time.time * this.speed, 100f) * 0.15f;
+		base.gameObject.renderer.material.mainTextureOffset = new Vector2(offset, offset);
 		
-		float b = alpha;
 		Color color = base.gameObject.renderer.material.color;
-		float a;
-		color.a = a = b;
+		color.a = alpha;
 
-		Color color2;
 		// Color is a copy, so alpha applies only once assigned back.
-		base.gameObject.renderer.material.color = color2 = color;
+		base.gameObject.renderer.material.color = color;
 		base.gameObject.renderer.material.mainTextureScale = new Vector2(this.waveScale, this.waveScale);
 	}
 }

@@ -546,31 +546,31 @@ public class Menucomplete : MonoBehaviour {
             first = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.3f, Screen.height * 0.04f, Screen.width * 0.4f, Screen.height * 0.17f), BG1);
 
-            int sall2 = PlayerPrefs.GetInt("LevelSel2");
-            int sall3 = PlayerPrefs.GetInt("LevelSel3");
-            int sall4 = PlayerPrefs.GetInt("LevelSel4");
-            int sall5 = PlayerPrefs.GetInt("LevelSel5");
-            int sall6 = PlayerPrefs.GetInt("LevelSel6");
+            int levelSel2 = PlayerPrefs.GetInt("LevelSel2");
+            int levelSel3 = PlayerPrefs.GetInt("LevelSel3");
+            int levelSel4 = PlayerPrefs.GetInt("LevelSel4");
+            int levelSel5 = PlayerPrefs.GetInt("LevelSel5");
+            int levelSel6 = PlayerPrefs.GetInt("LevelSel6");
 
             // Level slots unlock the same way as guns: LevelSelN must equal N. The first slot has
             // no check and is always open.
-            if (sall2 != 2)
+            if (levelSel2 != 2)
             {
                 GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.20f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[17]);
             }
-            if (sall3 != 3)
+            if (levelSel3 != 3)
             {
                 GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.20f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[41]);
             }
-            if (sall4 != 4)
+            if (levelSel4 != 4)
             {
                 GUI.Button(new Rect(Screen.width * 0.04f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[42]);
             }
-            if (sall5 != 5)
+            if (levelSel5 != 5)
             {
                 GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[43]);
             }
-            if (sall6 != 6)
+            if (levelSel6 != 6)
             {
                 GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[44]);
             }
@@ -589,7 +589,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall2 == 2)
+                if (levelSel2 == 2)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.20f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[21]))
                     {
@@ -597,7 +597,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall3 == 3)
+                if (levelSel3 == 3)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.20f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[22]))
                     {
@@ -605,7 +605,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall4 == 4)
+                if (levelSel4 == 4)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.04f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[23]))
                     {
@@ -613,7 +613,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall5 == 5)
+                if (levelSel5 == 5)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[24]))
                     {
@@ -621,7 +621,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall6 == 6)
+                if (levelSel6 == 6)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[25]))
                     {
@@ -652,32 +652,32 @@ public class Menucomplete : MonoBehaviour {
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BGsnow);
             GUI.DrawTexture(new Rect(Screen.width * 0.3f, Screen.height * 0.04f, Screen.width * 0.4f, Screen.height * 0.17f), BG1);
 
-            int sall7 = PlayerPrefs.GetInt("LevelSel7");
-            int sall8 = PlayerPrefs.GetInt("LevelSel8");
-            int sall9 = PlayerPrefs.GetInt("LevelSel9");
-            int sall12 = PlayerPrefs.GetInt("LevelSel12");
-            int sall13 = PlayerPrefs.GetInt("LevelSel13");
+            int levelSel7 = PlayerPrefs.GetInt("LevelSel7");
+            int levelSel8 = PlayerPrefs.GetInt("LevelSel8");
+            int levelSel9 = PlayerPrefs.GetInt("LevelSel9");
+            int levelSel12 = PlayerPrefs.GetInt("LevelSel12");
+            int levelSel13 = PlayerPrefs.GetInt("LevelSel13");
 
             // The snow grid reuses the locked and unlocked styles of the first grid slot for slot,
             // but reads LevelSel7, 8, 9, 12 and 13. Its slots load scenes 8, 10, 11, 12, 13 and 14
             // in order.
-            if (sall7 != 7)
+            if (levelSel7 != 7)
             {
                 GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.20f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[17]);
             }
-            if (sall8 != 8)
+            if (levelSel8 != 8)
             {
                 GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.20f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[41]);
             }
-            if (sall9 != 9)
+            if (levelSel9 != 9)
             {
                 GUI.Button(new Rect(Screen.width * 0.04f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[42]);
             }
-            if (sall12 != 12)
+            if (levelSel12 != 12)
             {
                 GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[43]);
             }
-            if (sall13 != 13)
+            if (levelSel13 != 13)
             {
                 GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[44]);
             }
@@ -693,7 +693,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall7 == 7)
+                if (levelSel7 == 7)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.20f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[21]))
                     {
@@ -701,7 +701,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall8 == 8)
+                if (levelSel8 == 8)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.20f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[22]))
                     {
@@ -709,7 +709,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall9 == 9)
+                if (levelSel9 == 9)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.04f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[23]))
                     {
@@ -717,7 +717,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall12 == 12)
+                if (levelSel12 == 12)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[24]))
                     {
@@ -725,7 +725,7 @@ public class Menucomplete : MonoBehaviour {
                     }
                 }
 
-                if (sall13 == 13)
+                if (levelSel13 == 13)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.55f, Screen.width * 0.32f, Screen.height * 0.30f), string.Empty, guiSkin.customStyles[25]))
                     {
